@@ -2,7 +2,6 @@ using Eto.Forms;
 using Rhino;
 using Rhino.Runtime.Code;
 using Rhino.Runtime.Code.Editing;
-using Rhino.Runtime.Code.Project;
 using RhinoCodePlugin.Editor.Attributes;
 using RhinoCodePlugin.Editor.Dialogs;
 using RhinoCodePlugin.Editor.Misc;

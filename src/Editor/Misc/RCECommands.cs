@@ -1,0 +1,9 @@
+namespace RhinoCodePlugin.Editor.Misc
+{
+	/// <summary>
+	/// The editor window's command set, handed to every panel.
+	/// </summary>
+	class RCECommands
+	{
+	}
+}

@@ -1,0 +1,5 @@
+// Stand-in for Ed.Eto's Monaco control (not served); nothing is drawn.
+namespace Ed.Eto
+{
+	public record ContextMenuEventArgs(int StartLine, int StartCharacter, int EndLine, int EndCharacter, int X, int Y);
+}

@@ -1,0 +1,11 @@
+// Stand-in for Ed.Eto's Monaco control (not served); nothing is drawn.
+namespace Ed.Eto
+{
+	public enum DiagnosticSeverity
+	{
+		Hint,
+		Info,
+		Warning,
+		Error
+	}
+}

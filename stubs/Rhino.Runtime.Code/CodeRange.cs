@@ -1,0 +1,8 @@
+// Stand-in for the host's code runtime (not published).
+namespace Rhino.Runtime.Code
+{
+	/// <summary>
+	/// 0-based lines and columns.
+	/// </summary>
+	public record CodeRange(int StartLine, int StartColumn, int EndLine, int EndColumn);
+}

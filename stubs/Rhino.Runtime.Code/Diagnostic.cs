@@ -1,0 +1,8 @@
+// Stand-in for the host's code runtime (not published).
+namespace Rhino.Runtime.Code
+{
+	public record Diagnostic(string Message, DiagnosticSeverity Severity, DiagnosticTarget Target)
+	{
+		public bool HasTarget => Target != null;
+	}
+}

@@ -1,0 +1,11 @@
+// Stand-in for the host's code runtime (not published).
+namespace Rhino.Runtime.Code
+{
+	public enum DiagnosticSeverity
+	{
+		Hint,
+		Info,
+		Warning,
+		Error
+	}
+}

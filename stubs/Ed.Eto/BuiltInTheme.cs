@@ -1,4 +1,4 @@
-// Stand-in for Ed.Eto's Monaco control (not served); nothing is drawn.
+// Stand-in for Ed.Eto's Monaco control.
 namespace Ed.Eto
 {
 	public enum BuiltInTheme

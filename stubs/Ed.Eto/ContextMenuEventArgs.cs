@@ -1,4 +1,4 @@
-// Stand-in for Ed.Eto's Monaco control (not served); nothing is drawn.
+// Stand-in for Ed.Eto's Monaco control.
 namespace Ed.Eto
 {
 	public record ContextMenuEventArgs(int StartLine, int StartCharacter, int EndLine, int EndCharacter, int X, int Y);

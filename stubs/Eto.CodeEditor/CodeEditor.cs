@@ -1,4 +1,4 @@
-// Stand-in for Eto.CodeEditor's Scintilla control (not served); nothing is drawn.
+// Stand-in for Eto.CodeEditor's Scintilla control.
 using Eto.Forms;
 using System;
 

@@ -1,4 +1,4 @@
-// Stand-in for an Eto platform package (none is served): headless, nothing is drawn.
+// Stand-in for an Eto platform package: headless, nothing is drawn.
 using System.Reflection;
 
 namespace Eto.Headless

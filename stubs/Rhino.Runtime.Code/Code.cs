@@ -1,4 +1,4 @@
-// Stand-in for the host's code runtime (not published).
+// Stand-in for the host's code runtime.
 using Rhino.Runtime.Code.Languages;
 using System;
 using System.Collections.Generic;

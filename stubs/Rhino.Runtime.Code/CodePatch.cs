@@ -1,4 +1,4 @@
-// Stand-in for the host's code runtime (not published).
+// Stand-in for the host's code runtime.
 namespace Rhino.Runtime.Code
 {
 	public record CodePatch(CodeRange Range, string Text);

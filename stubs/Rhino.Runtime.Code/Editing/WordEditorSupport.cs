@@ -1,4 +1,4 @@
-// Stand-in for the host's code runtime (not published).
+// Stand-in for the host's code runtime.
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;

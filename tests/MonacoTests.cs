@@ -5,6 +5,9 @@ using Rhino.Runtime.Code;
 using Rhino.Runtime.Code.Editing;
 using RhinoCodePlugin.Editor;
 using RhinoCodePlugin.Editor.Panels.Codes.Editors;
+using System;
+using System.IO;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Xunit;
 
@@ -44,6 +47,41 @@ namespace Tests
 			ed.SetCursorPositionAndRevealLine(0, 2);
 			((Control.ICallback)((ICallbackSource)ed).Callback).OnMouseDown(ed, new MouseEventArgs(MouseButtons.Alternate, Keys.None, new PointF(5, 7)));
 			Assert.Equal(new EditorContextMenuEventArgs(new CodeRange(0, 2, 0, 2), 5, 7), menu);
+		}
+
+		[Fact]
+		public async Task GotoMovesTheCaretAndFindLogsCaptures()
+		{
+			var (_, _, ctx, ed) = Open("a=1\nb=22");
+			await ctx.GotoAsync(1, 2);
+			Assert.Equal((1, 2), ed.CursorPosition);
+
+			var stdout = Console.Out;
+			var log = new StringWriter();
+			Console.SetOut(log);
+			await ctx.FindAsync(new Regex(@"(\w)=(\d+)"));
+			Console.SetOut(stdout);
+			Assert.Contains("a=1\na\n1\nb=22\nb\n22\n", log.ToString());
+		}
+
+		[Fact]
+		public async Task StyleAndOpenOptionsReachTheControl()
+		{
+			var (_, _, ctx, ed) = Open("", new EditorOptions { WhiteSpaces = true, MiniMap = true });
+			await ctx.SetStyleAsync(EditorTheme.Dark, new EditorFont("Mono", 13));
+			Assert.Equal((Ed.Eto.BuiltInTheme.Dark, "Mono", 13), (ed.Theme, ed.FontFamily, ed.FontSize));
+			Host.Until(() => ed.WhitespaceVisible && ed.MinimapEnabled);
+		}
+
+		[Fact]
+		public async Task FormatRewritesIndentationOrGoesToTheBase()
+		{
+			var (_, code, ctx, ed) = Open("if x:\n\t\ty = 1");
+			Assert.Equal("if x:\n\t\ty = 1", await ctx.FormatAsync(new EditorFormatOptions()));
+
+			var spaced = "if x:\n        y = 1";
+			Assert.Equal(spaced, await ctx.FormatAsync(new EditorFormatOptions { IndentWithSpaces = true }));
+			Assert.Equal((spaced, spaced), (ed.Text, code.Text.ToString()));
 		}
 
 		[Fact]

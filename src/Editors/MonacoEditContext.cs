@@ -103,8 +103,7 @@ namespace RhinoCodePlugin.Editor.Panels.Codes.Editors
 			{
 				if (ControlIsNotDisposed)
 				{
-					// Only the line is used; the column argument is passed as zero.
-					Control.SetCursorPositionAndRevealLine(lineNo, 0);
+					Control.SetCursorPositionAndRevealLine(lineNo, colNo);
 				}
 			});
 		}

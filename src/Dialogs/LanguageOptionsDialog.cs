@@ -54,6 +54,11 @@ namespace RhinoCodePlugin.Editor.Panels.Codes.Dialogs
 			_minimap.Checked = options.MiniMap;
 			_diags.Checked = options.Diagnostics;
 			_completion.Checked = options.Completion;
+			EditorOptions = options;
+
+			var ok = new Button { Text = "OK" };
+			ok.Click += UpdateOptions;
+			Content = new StackLayout(_whitespaces, _minimap, _diags, _completion, ok);
 
 			KeyDown += KeyPressed;
 		}

@@ -43,5 +43,16 @@ namespace RhinoCodePlugin.Editor
 		{
 			Codes.RemoveEditor(id)?.Dispose();
 		}
+
+		/// <summary>
+		/// Shows the options dialog for a language, owned by this window; returns the options it
+		/// leaves.
+		/// </summary>
+		public EditorOptions ShowLanguageOptions(LanguageIdentity langId, EditorOptions options)
+		{
+			var dialog = new LanguageOptionsDialog(this, langId, options);
+			dialog.ShowModal();
+			return dialog.EditorOptions;
+		}
 	}
 }

@@ -41,10 +41,10 @@ namespace RhinoCodePlugin.Editor.Panels.Codes.Controls
 
 		public IEditContext<Control> FindEditor(Guid id)
 		{
-			var invalidTab = _editContexts.FirstOrDefault(c => c.Code.Id == id);
-			if (invalidTab != null)
+			var editCtx = _editContexts.FirstOrDefault(c => c.Code.Id == id);
+			if (editCtx != null)
 			{
-				return invalidTab;
+				return editCtx;
 			}
 
 			return null;
@@ -52,16 +52,16 @@ namespace RhinoCodePlugin.Editor.Panels.Codes.Controls
 
 		public IEditContext<Control> RemoveEditor(Guid id)
 		{
-			var invalidTab = _editContexts.FirstOrDefault(c => c.Code.Id == id);
-			if (invalidTab != null)
+			var editCtx = _editContexts.FirstOrDefault(c => c.Code.Id == id);
+			if (editCtx != null)
 			{
 				// Clear the content only when the removed editor is the one on display.
-				if (Content == invalidTab.Control)
+				if (Content == editCtx.Control)
 				{
 					Content = null;
 				}
-				_editContexts.Remove(invalidTab);
-				return invalidTab;
+				_editContexts.Remove(editCtx);
+				return editCtx;
 			}
 
 			return null;
@@ -86,9 +86,9 @@ namespace RhinoCodePlugin.Editor.Panels.Codes.Controls
 			// nothing. afterIdx counts from the list after removal.
 			if (codeIndex == beforeIdx)
 			{
-				var code = _editContexts[beforeIdx];
+				var editCtx = _editContexts[beforeIdx];
 				_editContexts.RemoveAt(beforeIdx);
-				_editContexts.Insert(afterIdx, code);
+				_editContexts.Insert(afterIdx, editCtx);
 			}
 		}
 

@@ -41,13 +41,7 @@ namespace RhinoCodePlugin.Editor.Panels.Codes.Controls
 
 		public IEditContext<Control> FindEditor(Guid id)
 		{
-			var editCtx = _editContexts.FirstOrDefault(c => c.Code.Id == id);
-			if (editCtx != null)
-			{
-				return editCtx;
-			}
-
-			return null;
+			return _editContexts.FirstOrDefault(c => c.Code.Id == id);
 		}
 
 		public IEditContext<Control> RemoveEditor(Guid id)

@@ -24,13 +24,13 @@ namespace RhinoCodePlugin.Editor.Panels.Codes.Editors
 		/// Stays unset until the control reports it has initialized; every async operation waits on
 		/// it before touching the control.
 		/// </summary>
-		readonly ManualResetEvent _isInitd = new ManualResetEvent(false);
+		readonly ManualResetEvent _isInitialized = new ManualResetEvent(false);
 
 		public MonacoEditContext(string langId, Code code, IEditorSupport support, EditorOptions options) : base(code, support, options)
 		{
 			Control = new Ed.Eto.Ed(langId, "",
 				true, 4, false,
-				getCodeCompletion,
+				GetCodeCompletion,
 				null);
 			Control.EditorHasBeenInitialized += (s, e) =>
 			{
@@ -60,14 +60,14 @@ namespace RhinoCodePlugin.Editor.Panels.Codes.Editors
 		/// Blocks a pool thread rather than the UI thread, because the init event is raised on the
 		/// UI thread and waiting there would deadlock.
 		/// </summary>
-		Task Yield()
+		Task WaitForInitAsync()
 		{
-			return Task.Run(() => _isInitd.WaitOne());
+			return Task.Run(() => _isInitialized.WaitOne());
 		}
 
 		public void Proceed()
 		{
-			_isInitd.Set();
+			_isInitialized.Set();
 		}
 
 		bool ControlIsNotDisposed
@@ -79,7 +79,7 @@ namespace RhinoCodePlugin.Editor.Panels.Codes.Editors
 
 		public override async Task SetTextAsync(string text)
 		{
-			await Yield();
+			await WaitForInitAsync();
 
 			Application.Instance.Invoke(() =>
 			{
@@ -97,7 +97,7 @@ namespace RhinoCodePlugin.Editor.Panels.Codes.Editors
 
 		public override async Task GotoAsync(int lineNo, int colNo)
 		{
-			await Yield();
+			await WaitForInitAsync();
 
 			Application.Instance.Invoke(() =>
 			{
@@ -110,7 +110,7 @@ namespace RhinoCodePlugin.Editor.Panels.Codes.Editors
 
 		public override async Task FindAsync(System.Text.RegularExpressions.Regex regex)
 		{
-			await Yield();
+			await WaitForInitAsync();
 
 			Application.Instance.Invoke(() =>
 			{
@@ -132,7 +132,7 @@ namespace RhinoCodePlugin.Editor.Panels.Codes.Editors
 
 		protected override async Task SetThemeAsync(EditorTheme theme)
 		{
-			await Yield();
+			await WaitForInitAsync();
 
 			Application.Instance.Invoke(() =>
 			{
@@ -145,24 +145,24 @@ namespace RhinoCodePlugin.Editor.Panels.Codes.Editors
 			});
 		}
 
-	    protected override async Task SetFontAsync(EditorFont font)
-	    {
-		    await Yield();
+		protected override async Task SetFontAsync(EditorFont font)
+		{
+			await WaitForInitAsync();
 
-		    Application.Instance.Invoke(() =>
-		    {
-			    if (ControlIsNotDisposed)
-			    {
-				    Control.FontFamily = font.Family;
-				    // Convert.ToInt16 throws OverflowException for sizes outside the short range.
-				    Control.FontSize = Convert.ToInt16(font.Size);
-			    }
-		    });
-	    }
+			Application.Instance.Invoke(() =>
+			{
+				if (ControlIsNotDisposed)
+				{
+					Control.FontFamily = font.Family;
+					// Convert.ToInt16 throws OverflowException for sizes outside the short range.
+					Control.FontSize = Convert.ToInt16(font.Size);
+				}
+			});
+		}
 
 		protected override async Task SetWhiteSpacesAsync(bool whitespaces)
 		{
-			await Yield();
+			await WaitForInitAsync();
 
 			Application.Instance.Invoke(() =>
 			{
@@ -175,7 +175,7 @@ namespace RhinoCodePlugin.Editor.Panels.Codes.Editors
 
 		protected override async Task SetMiniMapAsync(bool minimap)
 		{
-			await Yield();
+			await WaitForInitAsync();
 
 			Application.Instance.Invoke(() =>
 			{
@@ -239,14 +239,14 @@ namespace RhinoCodePlugin.Editor.Panels.Codes.Editors
 		/// <summary>
 		/// async void: exceptions here are not observed by the caller.
 		/// </summary>
-		async void OnCodeTextChanged(object sender, Code.CodeEventArgs b)
+		async void OnCodeTextChanged(object sender, Code.CodeEventArgs e)
 		{
 			await SetTextAsync(Code.Text);
 		}
 
-		async void OnCodeDiagnosticsSet(object sender, Code.CodeDiagnosticsSetEventArgs b)
+		async void OnCodeDiagnosticsSet(object sender, Code.CodeDiagnosticsSetEventArgs e)
 		{
-			await Yield();
+			await WaitForInitAsync();
 
 			if (ControlIsNotDisposed)
 			{
@@ -276,7 +276,7 @@ namespace RhinoCodePlugin.Editor.Panels.Codes.Editors
 		/// <summary>
 		/// Only the position is used; the text and trigger character are ignored.
 		/// </summary>
-		Task<List<string>> getCodeCompletion(string _, int position, char __)
+		Task<List<string>> GetCodeCompletion(string _, int position, char __)
 		{
 			return Task.Run(async () =>
 			{

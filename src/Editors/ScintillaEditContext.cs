@@ -61,9 +61,5 @@ namespace RhinoCodePlugin.Editor.Panels.Codes.Editors
 			Control.TextChanged -= OnControlTextChanged;
 			Control.Dispose();
 		}
-
-		public override string ToString() { return base.ToString(); }
-		public override bool Equals(object obj) { return base.Equals(obj); }
-		public override int GetHashCode() { return base.GetHashCode(); }
 	}
 }
